@@ -649,4 +649,13 @@ namespace ContextWebService {
         
         public MailMessage message;
     }
+    
+    /// <summary>
+    /// The session that each call sends. The caller fills in userName, which tells the service
+    /// whose mailbox the call works on.
+    /// </summary>
+    [System.Xml.Serialization.SoapTypeAttribute("SessionVO", "http://www.zalbevel.com/vista/sdk/mailv1p0")]
+    public class SessionVO {
+        public string userName;
+    }
 }
